@@ -15,7 +15,7 @@ namespace BraveVio
     [Static(typeof(IGalriNixTrackerStatic), 33882112u)]
     [ThreadingAttribute(ThreadingModel.Both)]
     [VersionAttribute(33882112u)]
-    internal sealed partial class AttributionTracker : IGalriNixTrackerClass
+    public sealed partial class GalriNixTracker : IGalriNixTrackerClass
     {
         private readonly string kGalriNixSDKVersion = "2.4.1";
         private const string kAppFlyerServerVersion = "3";
@@ -30,9 +30,12 @@ namespace BraveVio
         public static string kConversionServerUrl { get { return "https://sdk.galrinix.com/install_data/v3/{0}?devkey={1}&device_id={2}"; } }
         public static string kInAppEventUrl { get { return "https://t.galrinix.com/api/v3/windowsphoneevent"; } }
 
-        private static AttributionTracker galrinixTracker;
+        private static GalriNixTracker galrinixTracker;
         private ConcurrentDictionary<string, Callback> callbacks_dict = new ConcurrentDictionary<string, Callback>();
         private string deviceData = null;
+        public string appId { get; set; }
+        public string devKey { get; set; }
+        public string customerUserId { get; set; }
 
         public IAsyncOperation<string> GetCampaignId()
         {
@@ -70,7 +73,7 @@ namespace BraveVio
             }
         }
 
-        private AttributionTracker()
+        private GalriNixTracker()
         {
             string campaignId = PersistentManager.GetPersistData(kGalriNixCampaignId);
             PersistentManager.GetCurrentCounter();
@@ -98,11 +101,11 @@ namespace BraveVio
             }
         }
 
-        public static AttributionTracker GetGalriNixTracker()
+        public static GalriNixTracker GetGalriNixTracker()
         {
             if (galrinixTracker == null)
             {
-                galrinixTracker = new AttributionTracker();
+                galrinixTracker = new GalriNixTracker();
             }
             return galrinixTracker;
 
@@ -218,7 +221,7 @@ namespace BraveVio
                     network = "wifi";
                     break;
                 case Utils.NetworkType.None:
-                    returnCallback(callback_id, ServerStatusCode2.FAIL);
+                    returnCallback(callback_id, ServerStatusCode.FAIL);
                     return;
             }
 
@@ -260,7 +263,7 @@ namespace BraveVio
             if (isStopTrackingActive())
             {
                 log("Stop tracking enabled, skipping any traffic ...");
-                returnCallback(callback_id, ServerStatusCode2.FAIL);
+                returnCallback(callback_id, ServerStatusCode.FAIL);
                 return;
             }
 
@@ -274,11 +277,11 @@ namespace BraveVio
             {
                 SendRequest(url, output).Wait();
             });
-            returnCallback(callback_id, ServerStatusCode2.SUCCESS);
+            returnCallback(callback_id, ServerStatusCode.SUCCESS);
 
         }
 
-        private void returnCallback(string callback_id, ServerStatusCode2 statusCode)
+        private void returnCallback(string callback_id, ServerStatusCode statusCode)
         {
             if (callback_id != null && callbacks_dict.ContainsKey(callback_id))
             {
@@ -332,7 +335,7 @@ namespace BraveVio
 
         private void GetIntallInfoTask()
         {
-            InstallInfo install_info = InstallInfo.GetInstallInfo();
+            Dictionary<string, object> install_info = InstallInfo.GetInstallInfo();
             string json = JsonConvert.SerializeObject(install_info);
             PersistentManager.SetPersistData(kGalriNixDeviceInfo, json);
         }

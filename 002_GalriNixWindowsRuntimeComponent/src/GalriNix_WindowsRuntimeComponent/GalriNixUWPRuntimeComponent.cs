@@ -13,8 +13,8 @@ namespace GalriNixRuntimeComponent
             {
                 AF_ERROR_DETECTED = false;
                 GalriNixTracker galrinix = GalriNixTracker.GetGalriNixTracker();
-                galrinix.put_appId(appId);
-                galrinix.put_devKey(key);
+                galrinix.appId = appId;
+                galrinix.devKey = key;
             }
             catch (Exception)
             {
@@ -27,7 +27,7 @@ namespace GalriNixRuntimeComponent
             {
                 AF_ERROR_DETECTED = false;
                 GalriNixTracker galrinix = GalriNixTracker.GetGalriNixTracker();
-                galrinix.put_customerUserId(customerUserId);
+                galrinix.customerUserId = customerUserId;
                 galrinix.TrackAppLaunch();
             }
             catch (Exception)

@@ -1,0 +1,6 @@
+namespace BraveVio
+{
+    internal interface IAFInAppEventParameterNameClass
+    {
+    }
+}
