@@ -20,7 +20,7 @@ namespace GalriNixServer
         private const string InstallDataPath = "/install_data/v3/";
 
         private readonly HttpListener listener = new HttpListener();
-        private readonly ConcurrentDictionary<string, ConcurrentQueue<JObject>> events = new ConcurrentDictionary<string, ConcurrentQueue<JObject>>();
+        private readonly ConcurrentDictionary<(string, string), ConcurrentQueue<JObject>> events = new ConcurrentDictionary<(string, string), ConcurrentQueue<JObject>>();
 
         public Server(string prefix)
         {
@@ -40,7 +40,7 @@ namespace GalriNixServer
         public JObject[] Kept(string appId, string uid)
         {
             ConcurrentQueue<JObject> kept;
-            return events.TryGetValue(appId + " " + uid, out kept) ? kept.ToArray() : new JObject[0];
+            return events.TryGetValue((appId, uid), out kept) ? kept.ToArray() : new JObject[0];
         }
 
         private async Task Serve()
@@ -92,7 +92,7 @@ namespace GalriNixServer
             {
                 return 400;
             }
-            events.GetOrAdd(appId + " " + uid, key => new ConcurrentQueue<JObject>()).Enqueue(e);
+            events.GetOrAdd((appId, uid), key => new ConcurrentQueue<JObject>()).Enqueue(e);
             Console.WriteLine("{0} app_id={1} uid={2} counter={3} customer_user_id={4} event_value={5}",
                 e["event_name"], appId, uid, e["counter"], e["customer_user_id"], e["event_value"]);
             return 200;
