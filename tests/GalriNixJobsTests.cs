@@ -28,6 +28,9 @@ namespace Tests
             probe.Stop();
             Environment.SetEnvironmentVariable("STUB_SERVER_URL", url);
             Environment.SetEnvironmentVariable("STUB_APPDATA_DIR", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            // A zone away from UTC, so that a timestamp taken in local time shows.
+            Environment.SetEnvironmentVariable("TZ", "Asia/Tokyo");
+            TimeZoneInfo.ClearCachedData();
             server = new GalriNixServer.Server(url);
         }
 
@@ -73,9 +76,11 @@ namespace Tests
         [Fact]
         public void SessionSendsLaunch()
         {
+            long before = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
             GalriNixRC.init("session.app", "session-key");
             GalriNixRC.onStartSession("user-1");
             JObject launch = WaitFor("session.app", 1)[0];
+            Assert.InRange(long.Parse((string)launch["device_timestamp"]), before, DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
             GalriNixRC.onStartSession("user-1");
             JObject next = WaitFor("session.app", 2)[1];
 
@@ -130,16 +135,18 @@ namespace Tests
         {
             GalriNixRC.init("conversion.app", "conversion-key");
             Assert.Equal("", GalriNixRC.getConversionDataSync());
-            GalriNixRC.sendTrackingWithEvent("dropped", "a", "");
+            // No data yet is no error: the events that follow are still sent.
+            GalriNixRC.sendTrackingWithEvent("early", "a", "");
+            Assert.Equal("early", (string)WaitFor("conversion.app", 1)[0]["event_name"]);
 
             GalriNixRC.onStartSession("user-3");
-            WaitFor("conversion.app", 1);
+            WaitFor("conversion.app", 2);
             string data = GalriNixRC.getConversionDataSync();
             Assert.Equal("Organic", (string)JObject.Parse(data)["af_status"]);
             // The server refuses this key: only the kept copy gives the data now.
             GalriNixRC.init("conversion.app", "another-key");
             Assert.Equal(data, GalriNixRC.getConversionDataSync());
-            Assert.Equal("Launch", (string)WaitFor("conversion.app", 1)[0]["event_name"]);
+            Assert.Equal("Launch", (string)WaitFor("conversion.app", 2)[1]["event_name"]);
         }
 
         [Fact]

@@ -50,7 +50,7 @@ namespace GalriNixRuntimeComponent
                             return conversionData;
                         }
                     }
-                    AF_ERROR_DETECTED = true;
+                    AF_ERROR_DETECTED |= galrinix == null;
                     return "";
                 });
                 task.Wait();

@@ -55,10 +55,10 @@ namespace BraveVio
 
         public static Dictionary<String, Object> GetInstallInfo()
         {
-            Task.Run(() => 
+            Task.WhenAny(Task.Run(() => 
             { 
                 GetAsyncParams().Wait(250);
-            });
+            })).Wait();
 
             Dictionary<String, Object> ioInfo = new Dictionary<String, Object>();
 

@@ -10,7 +10,7 @@ namespace BraveVio
     class Utils {
         public static long getCurrentTimeStamp() {
             DateTime unixEpoch = new DateTime(1970, 1, 1);
-            return (DateTime.Now.Ticks - unixEpoch.Ticks) / 10000;
+            return (DateTime.UtcNow.Ticks - unixEpoch.Ticks) / 10000;
         }
 
         public static String GetHardwareId()
@@ -38,7 +38,7 @@ namespace BraveVio
                 {
                     HostName hostname =
                             NetworkInformation.GetHostNames()
-                                .SingleOrDefault(
+                                .FirstOrDefault(
                                     hn =>
                                     hn.IPInformation != null && hn.IPInformation.NetworkAdapter != null
                                             && hn.IPInformation.NetworkAdapter.NetworkAdapterId
