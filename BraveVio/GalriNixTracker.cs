@@ -192,7 +192,7 @@ namespace BraveVio
         private void BuildRequest(string eventName, IDictionary<string, object> eventValues, string callback_id = null)
         {
            
-            long count = PersistentManager.IncrementLauncCounter();
+            long count = PersistentManager.IncrementLaunchCounter();
             string deviceData = GetSavedInstallInfo();
             Dictionary<string, object> input = new Dictionary<string, object>();
             input.Add("devkey", devKey);
@@ -333,7 +333,7 @@ namespace BraveVio
         }
 
 
-        private void GetIntallInfoTask()
+        private void GetInstallInfoTask()
         {
             Dictionary<string, object> install_info = InstallInfo.GetInstallInfo();
             string json = JsonConvert.SerializeObject(install_info);
@@ -344,7 +344,7 @@ namespace BraveVio
         {
             if (deviceData == null)
             {
-                GetIntallInfoTask();
+                GetInstallInfoTask();
                 deviceData = (string)PersistentManager.GetPersistData(kGalriNixDeviceInfo);
             }
             return deviceData;

@@ -18,17 +18,17 @@ namespace BraveVio
 
         private const string ModelNameKey = "System.Devices.ModelName";
 
-        private const string ManufactureKey = "System.Devices.Manufacturer";
+        private const string ManufacturerKey = "System.Devices.Manufacturer";
 
-        private const string SystemContaneirID = "{00000000-0000-0000-FFFF-FFFFFFFFFFFF}";
+        private const string SystemContainerID = "{00000000-0000-0000-FFFF-FFFFFFFFFFFF}";
 
         // Values expected on the backend
 
-        public const string ManufactorParam = "brand";
+        public const string ManufacturerParam = "brand";
 
         public const string ModelParam = "model";
 
-        public const string LocalParam = "locale";
+        public const string LocaleParam = "locale";
 
         public const string InstallDateParam = "install_date";
 
@@ -68,7 +68,7 @@ namespace BraveVio
             ioInfo.Add(BuildVersion, versionString(pid.Version));
 
             ioInfo.Add(PublisherId, pid.PublisherId);
-            ioInfo.Add(LocalParam, System.Globalization.CultureInfo.CurrentUICulture.Name);
+            ioInfo.Add(LocaleParam, System.Globalization.CultureInfo.CurrentUICulture.Name);
             ioInfo.Add(InstallDateParam, GetInstallDate());
             ioInfo.Add(Publisher, pid.Publisher);
             ioInfo.Add(FullName, pid.FullName);
@@ -76,7 +76,7 @@ namespace BraveVio
             ioInfo.Add(ResourceId, pid.ResourceId);
 
             ioInfo.Add(DevicePlatform, AnalyticsInfo.VersionInfo.DeviceFamily);
-            ioInfo.Add(ManufactorParam, manufacturer);
+            ioInfo.Add(ManufacturerParam, manufacturer);
             ioInfo.Add(ModelParam, model);
             ioInfo.Add(DeviceOSVersion, GetOSVersion());
 
@@ -98,7 +98,7 @@ namespace BraveVio
 
         public static Task<string> GetDeviceManufacturerAsync()
         {
-            return GetDeviceInfoAsync(ManufactureKey);
+            return GetDeviceInfoAsync(ManufacturerKey);
         }
 
         public static Task<string> GetDeviceModelAsync()
@@ -108,7 +108,7 @@ namespace BraveVio
 
         private static async Task<string> GetDeviceInfoAsync(string propertyKey)
         {
-            PnpObject deviceObject = await PnpObject.CreateFromIdAsync(PnpObjectType.DeviceContainer, SystemContaneirID, new string[] { propertyKey });
+            PnpObject deviceObject = await PnpObject.CreateFromIdAsync(PnpObjectType.DeviceContainer, SystemContainerID, new string[] { propertyKey });
 
             string propertyValue = (string)deviceObject.Properties[propertyKey];
 

@@ -14,7 +14,7 @@ namespace BraveVio
             return counter;
         }
 
-        public static long IncrementLauncCounter() {
+        public static long IncrementLaunchCounter() {
             long counter = 0;
             ApplicationDataContainer appData = ApplicationData.Current.LocalSettings;
             Object counterID = appData.Values["launchesCounter"];
