@@ -139,9 +139,7 @@ namespace BraveVio
         private string addCallbackToPool(Callback callback, string type)
         {
             string timestamp = Utils.GetTimestamp(DateTime.Now);
-            string inner_literal_1 = type;
-            string inner_literal_2 = timestamp;
-            string callback_id = string.Format("{0}_{1}", inner_literal_1, inner_literal_2);
+            string callback_id = string.Format("{0}_{1}", type, timestamp);
             callbacks_dict.TryAdd(callback_id, callback);
             return callback_id;
         }
@@ -205,7 +203,7 @@ namespace BraveVio
             input.Add("sdk_build_number", this.kGalriNixSDKVersion);
             input.Add("device_info", JsonConvert.DeserializeObject(deviceData));
             input.Add("isFirstCall", count == 1 ? "true" : "false");
-            input.Add("firstLaunchDate", (string)PersistentManager.GetPersistData("firstLaunchDate"));
+            input.Add("firstLaunchDate", PersistentManager.GetPersistData("firstLaunchDate"));
             input.Add("HardwareId", Utils.GetHardwareId());
             input.Add("referrer", PersistentManager.GetPersistData(kGalriNixCampaignId));
             
@@ -286,8 +284,7 @@ namespace BraveVio
             if (callback_id != null && callbacks_dict.ContainsKey(callback_id))
             {
                 callbacks_dict[callback_id](statusCode);
-                Callback temp;
-                callbacks_dict.TryRemove(callback_id, out temp);
+                callbacks_dict.TryRemove(callback_id, out _);
             }
         }
 
@@ -345,7 +342,7 @@ namespace BraveVio
             if (deviceData == null)
             {
                 GetInstallInfoTask();
-                deviceData = (string)PersistentManager.GetPersistData(kGalriNixDeviceInfo);
+                deviceData = PersistentManager.GetPersistData(kGalriNixDeviceInfo);
             }
             return deviceData;
         }
@@ -425,8 +422,7 @@ namespace BraveVio
 
         private async Task<string> GetGalriNixConversionData()
         {
-            string result = await fetchConversionData();
-            return result;
+            return await fetchConversionData();
         }
 
         void log(string log)

@@ -9,8 +9,7 @@ namespace BraveVio
 {
     class Utils {
         public static long getCurrentTimeStamp() {
-            DateTime unixEpoch = new DateTime(1970, 1, 1);
-            return (DateTime.UtcNow.Ticks - unixEpoch.Ticks) / 10000;
+            return (DateTime.UtcNow.Ticks - DateTime.UnixEpoch.Ticks) / TimeSpan.TicksPerMillisecond;
         }
 
         public static String GetHardwareId()
@@ -43,8 +42,6 @@ namespace BraveVio
                                     hn.IPInformation != null && hn.IPInformation.NetworkAdapter != null
                                             && hn.IPInformation.NetworkAdapter.NetworkAdapterId
                                                     == icp.NetworkAdapter.NetworkAdapterId);
-
-                    var conns = NetworkInformation.GetConnectionProfiles();
 
                     if (hostname != null)
                     {

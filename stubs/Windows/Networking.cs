@@ -32,11 +32,6 @@ namespace Windows.Networking.Connectivity
         {
             return new HostName[0];
         }
-
-        public static IReadOnlyList<ConnectionProfile> GetConnectionProfiles()
-        {
-            return new ConnectionProfile[0];
-        }
     }
 
     public sealed class ConnectionProfile
