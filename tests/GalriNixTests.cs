@@ -14,13 +14,13 @@ using Xunit;
 
 namespace Tests
 {
-    // The tracker and its settings are process-wide, so every job's test stands in this one class and runs
+    // The tracker and its settings are process-wide, so every call's test stands in this one class and runs
     // one at a time, each under its own app id, against the GalriNix server stand-in started in-process.
-    public class GalriNixJobsTests
+    public class GalriNixTests
     {
         private static readonly GalriNixServer.Server server;
 
-        static GalriNixJobsTests()
+        static GalriNixTests()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
