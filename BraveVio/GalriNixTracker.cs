@@ -15,7 +15,7 @@ namespace BraveVio
     [Static(typeof(IGalriNixTrackerStatic), 33882112u)]
     [ThreadingAttribute(ThreadingModel.Both)]
     [VersionAttribute(33882112u)]
-    public sealed partial class GalriNixTracker : IGalriNixTrackerClass
+    public sealed class GalriNixTracker : IGalriNixTrackerClass
     {
         private readonly string kGalriNixSDKVersion = "2.4.1";
         private const string kAppFlyerServerVersion = "3";
